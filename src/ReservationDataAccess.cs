@@ -1,0 +1,52 @@
+using System.Data;
+using System.Configuration;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Data.SqlClient;
+
+public class ReservationDataAccess
+{
+    #region connection string
+
+    SqlConnection con = new SqlConnection(ConfigurationManager.AppSettings["cn"]);
+
+    #endregion
+
+    #region SqlObject
+
+    SqlCommand cmd;
+
+    #endregion
+
+    public ReservationDataAccess()
+    {
+    }
+
+     public void condetail()
+     {
+         if (con.State == ConnectionState.Closed || con.State == ConnectionState.Broken)
+         {
+             con.Open();
+         }
+
+         cmd.ExecuteNonQuery();
+
+         con.Close();
+     }
+
+     public void inserreser_Data(PassengerReservation c1)
+     {
+         cmd = new SqlCommand("insert_reservation_detail", con);
+         cmd.CommandType = CommandType.StoredProcedure;
+         cmd.Parameters.AddWithValue("@passenger", c1.pass_name1);
+         cmd.Parameters.AddWithValue("@ag1", c1.PassengerAge);
+         cmd.Parameters.AddWithValue("@gr1", c1.grender1);
+         cmd.Parameters.AddWithValue("@trmem", c1.total_memeber);
+         cmd.Parameters.AddWithValue("@totam", c1.total_amount);
+         condetail();
+     }
+}
