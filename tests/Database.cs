@@ -1,0 +1,38 @@
+using System;
+using System.Configuration;
+using System.Data.SqlClient;
+using System.IO;
+using System.Threading;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Starts the SQL Server stand-in once, on the port of appSettings "cn", with src/schema.sql.
+public static class Database
+{
+    static int prn = 1000;
+
+    static Database()
+    {
+        string source = new SqlConnectionStringBuilder(ConfigurationManager.AppSettings["cn"]).DataSource;
+        SqlServer server = new SqlServer(int.Parse(source.Split(',')[1]), Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "schema.sql"));
+        new Thread(server.Run) { IsBackground = true }.Start();
+    }
+
+    public static int NextPrn()
+    {
+        return ++prn;
+    }
+
+    public static void Insert(string sql, params object[] values)
+    {
+        using (SqlConnection con = new SqlConnection(ConfigurationManager.AppSettings["cn"]))
+        using (SqlCommand cmd = new SqlCommand(sql, con))
+        {
+            for (int i = 0; i < values.Length; i++)
+                cmd.Parameters.AddWithValue("@p" + i, values[i]);
+            con.Open();
+            cmd.ExecuteNonQuery();
+        }
+    }
+}
