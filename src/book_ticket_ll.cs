@@ -42,15 +42,14 @@ public class book_ticket_ll
 
     }
 
-    public void BindControlvalues(int trno)
+    public DataSet BindControlvalues(int trno)
     {
         SqlCommand cmd = new SqlCommand("select * from Train_master where Train_no=@trno", con);
         cmd.Parameters.AddWithValue("@trno", trno);
         SqlDataAdapter da = new SqlDataAdapter(cmd);
         DataSet ds = new DataSet();
         da.Fill(ds);
-
-      
+        return ds;
 
     }
 

@@ -130,11 +130,11 @@ public class datalayer
 
     #region selecting
 
-    public void sh()
+    public DataSet sh()
     {
         logiclayer l1 = new logiclayer();
 
-        l1.sh();
+        return l1.sh();
 
     }
     #endregion

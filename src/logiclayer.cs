@@ -99,9 +99,13 @@ public class logiclayer
 
     #region select the values
 
-    public void sh()
+    public DataSet sh()
     {
         cmd = new SqlCommand("usertbl_select", con);
+        da = new SqlDataAdapter(cmd);
+        ds = new DataSet();
+        da.Fill(ds);
+        return ds;
     }
     #endregion
 
