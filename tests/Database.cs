@@ -5,14 +5,18 @@ using System.IO;
 using System.Threading;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
+// Every test class is in this collection: the SQL Server stand-in is started once for all of them,
+// on the port of appSettings "cn", with src/schema.sql, and they run one after another.
+[CollectionDefinition("db")]
+public class DatabaseCollection : ICollectionFixture<Database>
+{
+}
 
-// Starts the SQL Server stand-in once, on the port of appSettings "cn", with src/schema.sql.
-public static class Database
+public class Database
 {
     static int prn = 1000;
 
-    static Database()
+    public Database()
     {
         string source = new SqlConnectionStringBuilder(ConfigurationManager.AppSettings["cn"]).DataSource;
         SqlServer server = new SqlServer(int.Parse(source.Split(',')[1]), Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "schema.sql"));
