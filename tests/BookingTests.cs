@@ -1,5 +1,4 @@
 using System.Data;
-using System.Linq;
 using Xunit;
 
 [Collection("db")]
@@ -22,11 +21,6 @@ public class BookingTests
         return prno;
     }
 
-    static string[] Column(DataSet ds, string name)
-    {
-        return ds.Tables[0].Rows.Cast<DataRow>().Select(r => r[name].ToString()).ToArray();
-    }
-
     [Fact]
     public void BookingFormShowsTrainAndBookingIsStored()
     {
@@ -47,9 +41,9 @@ public class BookingTests
         int older = Book("Delhi");
         int prno = BookWithTwo();
         DataSet passengers = new ticketprint().showpassdetail(prno.ToString());
-        Assert.Equal(new[] { "Asha", "Ravi" }, Column(passengers, "passengername"));
-        Assert.Equal(new[] { "34", "36" }, Column(passengers, "age"));
-        Assert.Equal(new[] { "F", "M" }, Column(passengers, "gender"));
+        Assert.Equal(new[] { "Asha", "Ravi" }, Database.Column(passengers, "passengername"));
+        Assert.Equal(new[] { "34", "36" }, Database.Column(passengers, "age"));
+        Assert.Equal(new[] { "F", "M" }, Database.Column(passengers, "gender"));
         Assert.Empty(new ticketprint().showpassdetail(older.ToString()).Tables[0].Rows);
     }
 
@@ -58,9 +52,9 @@ public class BookingTests
     {
         int prno = BookWithTwo();
         DataSet enquiry = new PrnQuery().show(new PrnQuery { PrnNumber = prno });
-        Assert.Equal(new[] { "Asha", "Ravi" }, Column(enquiry, "passengername"));
-        Assert.Equal(new[] { "Pune", "Pune" }, Column(enquiry, "from_station"));
-        Assert.Equal(new[] { "450", "450" }, Column(enquiry, "perperson_ticket"));
+        Assert.Equal(new[] { "Asha", "Ravi" }, Database.Column(enquiry, "passengername"));
+        Assert.Equal(new[] { "Pune", "Pune" }, Database.Column(enquiry, "from_station"));
+        Assert.Equal(new[] { "450", "450" }, Database.Column(enquiry, "perperson_ticket"));
     }
 
     [Fact]
@@ -68,8 +62,8 @@ public class BookingTests
     {
         int prno = BookWithTwo();
         ticketprint print = new ticketprint();
-        Assert.Equal(new[] { "2026-12-24" }, Column(print.show_ticket(prno.ToString()), "travelling_Date"));
-        Assert.Equal(new[] { "Asha", "Ravi" }, Column(print.showpassdetail(prno.ToString()), "passengername"));
+        Assert.Equal(new[] { "2026-12-24" }, Database.Column(print.show_ticket(prno.ToString()), "travelling_Date"));
+        Assert.Equal(new[] { "Asha", "Ravi" }, Database.Column(print.showpassdetail(prno.ToString()), "passengername"));
     }
 
     [Fact]

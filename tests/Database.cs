@@ -1,7 +1,9 @@
 using System;
 using System.Configuration;
+using System.Data;
 using System.Data.SqlClient;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using Xunit;
 
@@ -26,6 +28,11 @@ public class Database
     public static int NextPrn()
     {
         return ++prn;
+    }
+
+    public static string[] Column(DataSet ds, string name)
+    {
+        return ds.Tables[0].Rows.Cast<DataRow>().Select(r => r[name].ToString()).ToArray();
     }
 
     public static void Insert(string sql, params object[] values)

@@ -14,18 +14,13 @@ public class TrainTests
         return t;
     }
 
-    static string[] Column(DataSet ds, string name)
-    {
-        return ds.Tables[0].Rows.Cast<DataRow>().Select(r => r[name].ToString()).ToArray();
-    }
-
     [Fact]
     public void TrainIsAddedListedReadChangedAndDeleted()
     {
         trainmaster_dl t = Add(12001, "Shatabdi");
         Add(12002, "Rajdhani");
-        Assert.Contains("Shatabdi", Column(t.showdata(), "Train_name"));
-        Assert.Contains("Rajdhani", Column(t.showdata1(), "Train_name"));
+        Assert.Contains("Shatabdi", Database.Column(t.showdata(), "Train_name"));
+        Assert.Contains("Rajdhani", Database.Column(t.showdata1(), "Train_name"));
 
         t.train_name = "Shatabdi Exp";
         t.SleeperSeats = 44;
@@ -61,7 +56,7 @@ public class TrainTests
             Database.Insert("insert into tab1 values(@p0, @p1)", trains[i], days[i]);
         }
         DataSet found = new trainmaster_dl().findtrain("Agra", "Pune", "Monday");
-        Assert.Equal(new[] { "14001", "14002" }, Column(found, "Train_no").OrderBy(n => n));
+        Assert.Equal(new[] { "14001", "14002" }, Database.Column(found, "Train_no").OrderBy(n => n));
         Assert.Equal("08:11", found.Tables[0].Select("Train_no = 14002")[0]["Departure_time"]);
     }
 
@@ -72,9 +67,9 @@ public class TrainTests
         Database.Insert("insert into Train_schedule values(@p0, @p1, @p2, @p3, @p4, @p5)", 502, "15001", "Lonavla", "Thane", "07:00", "07:02");
         Database.Insert("insert into Train_schedule values(@p0, @p1, @p2, @p3, @p4, @p5)", 503, "15002", "Surat", "Vapi", "09:00", "09:05");
         trainschedule_dl s = new trainschedule_dl();
-        Assert.Contains("Surat", Column(s.showdata1(), "Start_station"));
-        Assert.Contains("Lonavla", Column(s.showdata1(), "Start_station"));
-        Assert.Equal(new[] { "Lonavla", "Thane" }, Column(s.showperticulartrain_schedule(15001), "End_station"));
+        Assert.Contains("Surat", Database.Column(s.showdata1(), "Start_station"));
+        Assert.Contains("Lonavla", Database.Column(s.showdata1(), "Start_station"));
+        Assert.Equal(new[] { "Lonavla", "Thane" }, Database.Column(s.showperticulartrain_schedule(15001), "End_station"));
     }
 
     [Fact]
@@ -83,8 +78,8 @@ public class TrainTests
         Database.Insert("insert into station_master values(@p0, @p1, @p2, @p3)", 1, 101, "Pune Jn", "Central");
         Database.Insert("insert into station_master values(@p0, @p1, @p2, @p3)", 2, 102, "Agra Cantt", "North");
         DataSet stations = new stationmaster_dl().Allrecord();
-        Assert.Equal(new[] { "Pune Jn", "Agra Cantt" }, Column(stations, "station_name"));
-        Assert.Equal(new[] { "101", "102" }, Column(stations, "station_code"));
+        Assert.Equal(new[] { "Pune Jn", "Agra Cantt" }, Database.Column(stations, "station_name"));
+        Assert.Equal(new[] { "101", "102" }, Database.Column(stations, "station_code"));
     }
 
     [Fact]
@@ -96,9 +91,9 @@ public class TrainTests
         Database.Insert("insert into faredetail values(@p0, @p1, @p2, @p3, @p4)", 16002, "Surat", "Vapi", "GN", 50);
         farerule_ll f = new farerule_ll();
         fareruledl train = new fareruledl { train_no = 16001 };
-        Assert.Equal(new[] { "Pune" }, Column(f.fill_start_station(train), "Start_Station"));
-        Assert.Equal(new[] { "Agra", "Delhi" }, Column(f.fill_end_station(train), "end_station").OrderBy(s => s));
-        Assert.Equal(new[] { "3A", "SL" }, Column(f.class_method(train), "classtype").OrderBy(s => s));
-        Assert.Equal(new[] { "900" }, Column(train.showperticularfarerule(16001, "Pune", "Agra", "3A"), "fare"));
+        Assert.Equal(new[] { "Pune" }, Database.Column(f.fill_start_station(train), "Start_Station"));
+        Assert.Equal(new[] { "Agra", "Delhi" }, Database.Column(f.fill_end_station(train), "end_station").OrderBy(s => s));
+        Assert.Equal(new[] { "3A", "SL" }, Database.Column(f.class_method(train), "classtype").OrderBy(s => s));
+        Assert.Equal(new[] { "900" }, Database.Column(train.showperticularfarerule(16001, "Pune", "Agra", "3A"), "fare"));
     }
 }
