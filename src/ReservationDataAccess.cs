@@ -33,9 +33,14 @@ public class ReservationDataAccess
              con.Open();
          }
 
-         cmd.ExecuteNonQuery();
-
-         con.Close();
+         try
+         {
+             cmd.ExecuteNonQuery();
+         }
+         finally
+         {
+             con.Close();
+         }
      }
 
      public void inserreser_Data(PassengerReservation c1)

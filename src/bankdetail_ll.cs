@@ -31,9 +31,14 @@ public class bankdetail_ll
             con.Open();
         }
 
-        cmd.ExecuteNonQuery();
-
-        con.Close();
+        try
+        {
+            cmd.ExecuteNonQuery();
+        }
+        finally
+        {
+            con.Close();
+        }
     }
 
     #endregion
@@ -86,9 +91,14 @@ public class bankdetail_ll
        
             con.Open();
 
-            cmd.ExecuteNonQuery();
-
-           con.Close();
+            try
+            {
+                cmd.ExecuteNonQuery();
+            }
+            finally
+            {
+                con.Close();
+            }
         
     }
     #endregion

@@ -35,9 +35,14 @@ public class book_ticket_ll
 
         con.Open();
 
-        cmd.ExecuteNonQuery();
-
-        con.Close();
+        try
+        {
+            cmd.ExecuteNonQuery();
+        }
+        finally
+        {
+            con.Close();
+        }
 
 
     }

@@ -34,9 +34,14 @@ public class feedback_ll
             con.Open();
         }
 
-        cmd.ExecuteNonQuery();
-
-        con.Close();
+        try
+        {
+            cmd.ExecuteNonQuery();
+        }
+        finally
+        {
+            con.Close();
+        }
     }
     #endregion
 
@@ -59,9 +64,14 @@ public class feedback_ll
 
         con.Open();
 
-        cmd.ExecuteNonQuery();
-
-        con.Close();
+        try
+        {
+            cmd.ExecuteNonQuery();
+        }
+        finally
+        {
+            con.Close();
+        }
     }
 
     public DataSet show()

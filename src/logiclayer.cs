@@ -38,9 +38,14 @@ public class logiclayer
             con.Open();
         }
 
-        cmd.ExecuteNonQuery();
-
-        con.Close();
+        try
+        {
+            cmd.ExecuteNonQuery();
+        }
+        finally
+        {
+            con.Close();
+        }
     }
     #endregion
 
@@ -191,9 +196,14 @@ public class logiclayer
 
             con.Open();
 
-            cmd.ExecuteNonQuery();
-
-            con.Close();
+            try
+            {
+                cmd.ExecuteNonQuery();
+            }
+            finally
+            {
+                con.Close();
+            }
         
     }
 

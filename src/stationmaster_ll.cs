@@ -40,9 +40,14 @@ public class stationmaster_ll
             con.Open();
         }
 
-        cmd.ExecuteNonQuery();
-
-        con.Close();
+        try
+        {
+            cmd.ExecuteNonQuery();
+        }
+        finally
+        {
+            con.Close();
+        }
     }
     #endregion
     #endregion

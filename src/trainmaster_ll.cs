@@ -38,9 +38,14 @@ public class trainmaster_ll
             con.Open();
         }
 
-        cmd.ExecuteNonQuery();
-
-        con.Close();
+        try
+        {
+            cmd.ExecuteNonQuery();
+        }
+        finally
+        {
+            con.Close();
+        }
     }
 
     #endregion
