@@ -42,10 +42,10 @@ public class PassengerReservation
         set;
     }
 
-    public void inserbank_Data(PassengerReservation c1)
+    public void inserbank_Data(PassengerReservation d)
     {
-        ReservationDataAccess c2 = new ReservationDataAccess();
-        c2. inserreser_Data(c1);
+        ReservationDataAccess reservation = new ReservationDataAccess();
+        reservation.inserreser_Data(d);
     }
 
 

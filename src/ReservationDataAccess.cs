@@ -43,15 +43,15 @@ public class ReservationDataAccess
          }
      }
 
-     public void inserreser_Data(PassengerReservation c1)
+     public void inserreser_Data(PassengerReservation d)
      {
          cmd = new SqlCommand("insert_reservation_detail", con);
          cmd.CommandType = CommandType.StoredProcedure;
-         cmd.Parameters.AddWithValue("@passenger", c1.pass_name1);
-         cmd.Parameters.AddWithValue("@ag1", c1.PassengerAge);
-         cmd.Parameters.AddWithValue("@gr1", c1.grender1);
-         cmd.Parameters.AddWithValue("@trmem", c1.total_memeber);
-         cmd.Parameters.AddWithValue("@totam", c1.total_amount);
+         cmd.Parameters.AddWithValue("@passenger", d.pass_name1);
+         cmd.Parameters.AddWithValue("@ag1", d.PassengerAge);
+         cmd.Parameters.AddWithValue("@gr1", d.grender1);
+         cmd.Parameters.AddWithValue("@trmem", d.total_memeber);
+         cmd.Parameters.AddWithValue("@totam", d.total_amount);
          condetail();
      }
 }

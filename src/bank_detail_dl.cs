@@ -55,12 +55,12 @@ public class bank_detail_dl
        
 	}
 
-    public void InsertBankDetail(bank_detail_dl jk)
+    public void InsertBankDetail(bank_detail_dl d)
     {
 
-        bankdetail_ll reservation_ll = new bankdetail_ll();
+        bankdetail_ll bank = new bankdetail_ll();
 
-        reservation_ll.inserbank_Data(jk);
+        bank.inserbank_Data(d);
     }
 
     public DataSet showdata()
