@@ -12,7 +12,7 @@ public class stationmaster_ll
 
     SqlConnection con = new SqlConnection(ConfigurationManager.AppSettings["cn"]);
 
-    #endregion SqlObj
+    #endregion
 
     #region SqlObject
 
